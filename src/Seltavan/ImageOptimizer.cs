@@ -171,6 +171,11 @@ namespace Seltavan
                     image = new Bitmap(image, width, height);
                 }
 
+                // The fade runs before the stamp, so the stamp isn't faded.
+                ImageRoundFader fader = new ImageRoundFader((Bitmap)image);
+                fader.FadeAroundTo(FadeAround_Color, FadeWidthPercent, 30);
+                image.Dispose();
+                image = fader.Picture;
 
                 // The stamp is drawn after resizing, so its size check uses the final dimensions.
                 if (!ActivationManager.IsActivated())

@@ -120,9 +120,9 @@ namespace Seltavan
             temp = Nearity * (FadeToColor.R - CurrentPixel.R);
             byte _R = (byte)(CurrentPixel.R + temp);
             temp = Nearity * (FadeToColor.G - CurrentPixel.G);
-            byte _G = (byte)(CurrentPixel.G + temp * Nearity);
+            byte _G = (byte)(CurrentPixel.G + temp);
             temp = Nearity * (FadeToColor.B - CurrentPixel.B);
-            byte _B = (byte)(CurrentPixel.B + temp * Nearity);
+            byte _B = (byte)(CurrentPixel.B + temp);
 
             CurrentPixel=Color.FromArgb(_R,_G,_B);
             Picture.SetPixel(x,y,CurrentPixel);
