@@ -59,13 +59,15 @@ namespace ImageOptimizer.Desktop
             par.Quality = (int)numQuality.Value;
             if (_isFolder)
             {
+                // Shown modeless, in this box's own message loop, which ends when the viewer closes
+                // or when ShowError ends the application.
+                ProgressViewer viewer = new ProgressViewer(par);
+                viewer.FormClosed += delegate { Close(); };
                 Hide();
-                using (ProgressViewer viewer = new ProgressViewer(par))
-                {
-                    viewer.ShowDialog();
-                }
+                viewer.Show();
+                return;
             }
-            else if (OptimizerEngine.OptimizeImage(par))
+            if (OptimizerEngine.OptimizeImage(par))
             {
                 MessageBox.Show("This image file cannot be further optimized with these settings.", "No further optimization");
             }

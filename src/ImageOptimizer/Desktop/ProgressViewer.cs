@@ -42,7 +42,7 @@ namespace ImageOptimizer.Desktop
             progressBar.Maximum = files.Count;
             foreach (string file in files)
             {
-                // ShowError closes the window; the remaining images are left alone.
+                // ShowError ends the application and disposes this window; the images left are skipped.
                 if (IsDisposed)
                     return;
                 lblStatus.Text = "Optimizing " + Path.GetFileName(file) + "...";
