@@ -54,6 +54,9 @@ namespace ImageOptimizer.Desktop
                 return;
             }
             OptimizationParameter par = new OptimizationParameter(_address, txtDestination.Text);
+            // A source that is gone has already ended the application through ShowError.
+            if (IsDisposed)
+                return;
             par.MaximumWidth = (int)numWidth.Value;
             par.MaximumHeight = (int)numHeight.Value;
             par.Quality = (int)numQuality.Value;
