@@ -168,7 +168,8 @@ namespace Seltavan
                 // copy made above is returned.
                 if (width!=sourceImage.Width||height!=sourceImage.Height)
                 {
-                    image = new Bitmap(image, width, height);
+                    image.Dispose();
+                    image = new Bitmap(sourceImage, width, height);
                 }
 
                 // The fade runs before the stamp, so the stamp isn't faded.
@@ -259,18 +260,21 @@ namespace Seltavan
                 bool returnvalue = false;
                 try
                 {
+                    // The original bytes are kept before saving, because the output may be the
+                    // source file itself, as in Optimize(string).
+                    byte[] originalbytes = File.ReadAllBytes(OriginalImagePath);
                     optimizedimg.Save(OptimizedImagePath, GetCodecInfo(), GetEncoderParams());
-                    // The source file's attributes are copied to the output before the size
-                    // comparison and the possible copy back.
-                    File.SetAttributes(OptimizedImagePath, new FileInfo(OriginalImagePath).Attributes);
                     // Returns true when the re-encoded file is larger than the original. In that
-                    // case the original bytes are copied over the output, so the result is never
+                    // case the original bytes are written over the output, so the result is never
                     // bigger than the source.
-                    returnvalue = OptimizerEngine.GetFileSize(OriginalImagePath) < OptimizerEngine.GetFileSize(OptimizedImagePath);
+                    returnvalue = originalbytes.Length < OptimizerEngine.GetFileSize(OptimizedImagePath);
                     if (returnvalue)
                     {
-                        File.Copy(OriginalImagePath, OptimizedImagePath, true);
+                        File.WriteAllBytes(OptimizedImagePath, originalbytes);
                     }
+                    // The source file's attributes are copied to the output after the possible
+                    // write back, which a read-only attribute would refuse.
+                    File.SetAttributes(OptimizedImagePath, new FileInfo(OriginalImagePath).Attributes);
 
                 }
                 catch (Exception exp)

@@ -42,6 +42,11 @@ namespace ImageOptimizer.Tests
 
             Assert.True(OptimizerEngine.OptimizeImage(par));
             Assert.Equal(File.ReadAllBytes(file), File.ReadAllBytes(par.DestinationAddress));
+
+            // In place, the output is the source itself.
+            byte[] original = File.ReadAllBytes(file);
+            new Seltavan.ImageOptimizer(1440, 900, 70).Optimize(file);
+            Assert.Equal(original, File.ReadAllBytes(file));
         }
 
         [Fact]

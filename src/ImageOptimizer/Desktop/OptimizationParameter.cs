@@ -111,8 +111,8 @@ namespace ImageOptimizer.Desktop
         {
             int version = 1;
             string orginalFolder = new DirectoryInfo(folder).Name;
-            // Parent is null for a drive root, so a root folder cannot be passed here.
-            string parentFolder = new DirectoryInfo(folder).Parent.FullName;
+            // A drive root has no parent, so its new folder goes inside the root itself.
+            string parentFolder = (new DirectoryInfo(folder).Parent ?? new DirectoryInfo(folder)).FullName;
             string probableName = Path.Combine(parentFolder, orginalFolder + " - Optimized Images");
             while (Directory.Exists(probableName))
             {
