@@ -45,8 +45,8 @@ namespace ImageOptimizer.Desktop
                 return;
             }
             // The help page is expected to sit in the same folder as the installed executable.
-            string fullPath = Path.GetDirectoryName(exePath);
-            string helpPath = Path.Combine(fullPath, "How to use.htm");
+            string exeFolder = Path.GetDirectoryName(exePath);
+            string helpPath = Path.Combine(exeFolder, "How to use.htm");
             Process.Start(helpPath);
         }
     }

@@ -110,10 +110,10 @@ namespace ImageOptimizer.Desktop
         static string GetAvailableFolderName(string folder)
         {
             int version = 1;
-            string orginalFolder = new DirectoryInfo(folder).Name;
+            string folderName = new DirectoryInfo(folder).Name;
             // A drive root has no parent, so its new folder goes inside the root itself.
             string parentFolder = (new DirectoryInfo(folder).Parent ?? new DirectoryInfo(folder)).FullName;
-            string probableName = Path.Combine(parentFolder, orginalFolder + " - Optimized Images");
+            string probableName = Path.Combine(parentFolder, folderName + " - Optimized Images");
             while (Directory.Exists(probableName))
             {
                 if (version > 100000)
@@ -123,7 +123,7 @@ namespace ImageOptimizer.Desktop
                 else
                 {
                     version++;
-                    probableName = Path.Combine(parentFolder, orginalFolder + " - Optimized Images" + " - v" + version);
+                    probableName = Path.Combine(parentFolder, folderName + " - Optimized Images" + " - v" + version);
                 }
             }
             return probableName;

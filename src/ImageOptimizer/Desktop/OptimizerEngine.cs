@@ -24,10 +24,10 @@ namespace ImageOptimizer.Desktop
             List<string> ImageList = new List<string>();
             // Only the top level of the folder is listed; subfolders are not searched.
             string[] FileNameList = Directory.GetFiles(folder);
-            foreach (string _file in FileNameList)
+            foreach (string file in FileNameList)
             {
-                if (IsImage(_file))
-                    ImageList.Add(_file);
+                if (IsImage(file))
+                    ImageList.Add(file);
             }
             return ImageList;
         }
@@ -47,33 +47,31 @@ namespace ImageOptimizer.Desktop
         /// <summary>
         /// Gets the size of a file in bytes
         /// </summary>
-        /// <param name="p">The full address of the file</param>
+        /// <param name="path">The full address of the file</param>
         /// <returns>The file size as an Long integer</returns>
-        internal static long GetFileSize(string p)
+        internal static long GetFileSize(string path)
         {
-            FileInfo _fi = new FileInfo(p);
-            long size = _fi.Length;
-            return size;
+            return new FileInfo(path).Length;
         }
         /// <summary>
         /// Calls the Seltavan.ImageOptimizer.Optimize Methods
         /// </summary>
         /// <param name="par">The OptimizationParameters which are the arguments for the Seltavan.ImageOptimizer</param>
-        /// <returns>True if the operation is successful, otherwise false</returns>
+        /// <returns>True if the optimized copy would be larger than the original, otherwise false</returns>
         internal static bool OptimizeImage(OptimizationParameter par)
         {
-            bool isOptimized = false;
+            bool noFurtherGain = false;
             // A new optimizer is built for every call from the limits stored in par.
             Seltavan.ImageOptimizer optimizer = new Seltavan.ImageOptimizer(par.MaximumWidth, par.MaximumHeight, par.Quality);
             try
             {
-                isOptimized = optimizer.Optimize(par.OriginalAddress, par.DestinationAddress);
+                noFurtherGain = optimizer.Optimize(par.OriginalAddress, par.DestinationAddress);
             }
             catch (Exception exc)
             {
                 Program.ShowError(exc.Message);
             }
-            return isOptimized;
+            return noFurtherGain;
         }
         #endregion
     }

@@ -19,16 +19,16 @@ namespace ImageOptimizer.Desktop
             // true only when the flag equals 1.
             if (args.Length == 1)
             {
-                string add = args[0];
+                string address = args[0];
                 // Built before the type check so the destination name is chosen up front; if the
                 // path is missing, ShowError is shown here.
-                OptimizationParameter par = new OptimizationParameter(add);
-                if (Directory.Exists(add))
+                OptimizationParameter par = new OptimizationParameter(address);
+                if (Directory.Exists(address))
                     Application.Run(new ProgressViewer(par));
-                else if (File.Exists(add))
+                else if (File.Exists(address))
                 {
-                    bool isOptimized = OptimizerEngine.OptimizeImage(par);
-                    if (isOptimized)
+                    bool noFurtherGain = OptimizerEngine.OptimizeImage(par);
+                    if (noFurtherGain)
                     {
                         // When OptimizeImage returns true, the new copy is deleted and the user is
                         // told the image could not be optimized further, so true is treated as "no
