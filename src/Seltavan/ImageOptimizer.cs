@@ -214,16 +214,16 @@ namespace Seltavan
             {
                 return;
             }
-            Bitmap text = OptimizerEngine.PromoImage;
+            Bitmap stamp = OptimizerEngine.PromoImage;
             Graphics g = Graphics.FromImage(source);
             // The stamp is a quarter of the image width, kept between 250 and 500. For example,
             // 1200 wide gives 300 and 2400 wide gives 500. Height keeps the promo aspect ratio,
             // and the stamp sits 5 pixels in from the bottom-right corner.
-            float widthofoptimizedcopyright = source.Width / 4.0f;
-            widthofoptimizedcopyright = widthofoptimizedcopyright < 250 ? 250 : widthofoptimizedcopyright;
-            widthofoptimizedcopyright = widthofoptimizedcopyright > 500 ? 500 : widthofoptimizedcopyright;
-            float heightofoptimizedcopyright = (widthofoptimizedcopyright / text.Width) * text.Height;
-            g.DrawImage(text, source.Width - widthofoptimizedcopyright - 5, source.Height - heightofoptimizedcopyright - 5, widthofoptimizedcopyright, heightofoptimizedcopyright);
+            float stampWidth = source.Width / 4.0f;
+            stampWidth = stampWidth < 250 ? 250 : stampWidth;
+            stampWidth = stampWidth > 500 ? 500 : stampWidth;
+            float stampHeight = (stampWidth / stamp.Width) * stamp.Height;
+            g.DrawImage(stamp, source.Width - stampWidth - 5, source.Height - stampHeight - 5, stampWidth, stampHeight);
             g.Dispose();
         }
         internal ImageFormat OutputFormat
@@ -257,7 +257,7 @@ namespace Seltavan
                 // The source is disposed before saving because FromFile keeps the file open.
                 // Without this, saving over the same path, as Optimize(string) does, would fail.
                 originalimg.Dispose();
-                bool returnvalue = false;
+                bool noFurtherGain = false;
                 try
                 {
                     // The original bytes are kept before saving, because the output may be the
@@ -267,8 +267,8 @@ namespace Seltavan
                     // Returns true when the re-encoded file is larger than the original. In that
                     // case the original bytes are written over the output, so the result is never
                     // bigger than the source.
-                    returnvalue = originalbytes.Length < OptimizerEngine.GetFileSize(OptimizedImagePath);
-                    if (returnvalue)
+                    noFurtherGain = originalbytes.Length < OptimizerEngine.GetFileSize(OptimizedImagePath);
+                    if (noFurtherGain)
                     {
                         File.WriteAllBytes(OptimizedImagePath, originalbytes);
                     }
@@ -305,7 +305,7 @@ namespace Seltavan
                 }
             
             
-            return returnvalue;
+            return noFurtherGain;
 
 
         }
@@ -335,11 +335,8 @@ namespace Seltavan
             Image originalimg = System.Drawing.Image.FromStream(postedFile.InputStream);
             Image optimizedimg = Optimize(originalimg);
             originalimg.Dispose();
-            EncoderParameters encParams = new System.Drawing.Imaging.EncoderParameters(1);
-            encParams.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, ImgQuality);
-            ImageCodecInfo codecinfo = ImageCodecInfo.GetImageEncoders()[(int)OutputFormat];
             MemoryStream s = new MemoryStream();
-            optimizedimg.Save(s, codecinfo, encParams);
+            optimizedimg.Save(s, GetCodecInfo(), GetEncoderParams());
             byte[] newimg = s.ToArray();
             optimizedimg.Dispose();
             s.Close();

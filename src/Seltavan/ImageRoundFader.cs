@@ -116,15 +116,11 @@ namespace Seltavan
         {
             CurrentPixel = Picture.GetPixel(x,y);
 
-            double temp = 0;
-            temp = Nearity * (FadeToColor.R - CurrentPixel.R);
-            byte _R = (byte)(CurrentPixel.R + temp);
-            temp = Nearity * (FadeToColor.G - CurrentPixel.G);
-            byte _G = (byte)(CurrentPixel.G + temp);
-            temp = Nearity * (FadeToColor.B - CurrentPixel.B);
-            byte _B = (byte)(CurrentPixel.B + temp);
+            byte red = (byte)(CurrentPixel.R + Nearity * (FadeToColor.R - CurrentPixel.R));
+            byte green = (byte)(CurrentPixel.G + Nearity * (FadeToColor.G - CurrentPixel.G));
+            byte blue = (byte)(CurrentPixel.B + Nearity * (FadeToColor.B - CurrentPixel.B));
 
-            CurrentPixel=Color.FromArgb(_R,_G,_B);
+            CurrentPixel=Color.FromArgb(red,green,blue);
             Picture.SetPixel(x,y,CurrentPixel);
         }
     }
