@@ -110,9 +110,10 @@ namespace ImageOptimizer.Desktop
         static string GetAvailableFolderName(string folder)
         {
             int version = 1;
-            string folderName = new DirectoryInfo(folder).Name;
+            DirectoryInfo folderInfo = new DirectoryInfo(folder);
+            string folderName = folderInfo.Name;
             // A drive root has no parent, so its new folder goes inside the root itself.
-            string parentFolder = (new DirectoryInfo(folder).Parent ?? new DirectoryInfo(folder)).FullName;
+            string parentFolder = (folderInfo.Parent ?? folderInfo).FullName;
             string probableName = Path.Combine(parentFolder, folderName + " - Optimized Images");
             while (Directory.Exists(probableName))
             {
